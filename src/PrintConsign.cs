@@ -253,6 +253,8 @@ namespace PingGu
         private void Print_Click(object sender, EventArgs e)
         {
             int i = PageCount;
+            // Mono's preview leaves its own controller on the document; printing goes to the printer.
+            printDocument1.PrintController = new StandardPrintController();
             if (IsPrintCurrentPage)
             {
                 // "Current page only" prints whatever page PageCount holds. The printer settings

@@ -215,6 +215,8 @@ namespace PingGu
             // PageCount is saved and restored because the print-all loop moves it through every
             // page. This way the preview keeps showing the page the user was on.
             int CurrentPage = this.PageCount;
+            // Mono's preview leaves its own controller on the document; printing goes to the printer.
+            printDocument1.PrintController = new StandardPrintController();
             if (IsPrintCurrentPage)
             {
                 printDocument1.Print();//打印当前页
