@@ -87,7 +87,7 @@ namespace Microsoft.Office.Interop.Excel
         public Workbook Add(object template)
         {
             Workbook book = new Workbook(new Worksheet(application, "Sheet1"));
-            Add(book);
+            base.Add(book);
             application.Changed();
             return book;
         }
