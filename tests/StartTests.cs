@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Maticsoft.BLL;
@@ -28,10 +29,18 @@ namespace PingGu.Tests
             Db.User("expired", "D1");
             DbHelper.Execute("update PingGuUsers set EndDate=@Past where UserName='expired'", new MySqlConnector.MySqlParameter("@Past", DateTime.Today.AddDays(-1)));
             Db.User("zhang", "D1");
+            DbHelper.Execute("insert into Versioning (Version) values ('9.5')");
+            string news = Path.Combine(Application.StartupPath, "News.Txt");
+            File.WriteAllText(news, "今日通知");
             LoginDialog dialog = new LoginDialog();
             dialog.Show();
+            File.Delete(news);
+            Assert.Equal("今日通知", Ui.Field<TextBox>(dialog, "TiShi").Text);
 
-            Assert.Equal("用户名不能为空！", LogIn(dialog, "  ", ""));
+            string answer = null;
+            Assert.Equal(new[] { "软件有新版本，是否马上升级？" }, Ui.Answering(() => answer = LogIn(dialog, "  ", ""), reply: DialogResult.No));
+            Assert.Equal("用户名不能为空！", answer);
+            DbHelper.Execute("delete from Versioning");
             Assert.Equal("没有这个用户！", LogIn(dialog, "nobody", "x"));
             Assert.Equal("密码错误！", LogIn(dialog, "zhang", "wrong"));
             Assert.StartsWith("您的使用截止日期已到，请续费！", LogIn(dialog, "expired", "expired"));

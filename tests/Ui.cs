@@ -34,10 +34,10 @@ namespace PingGu.Tests
         }
 
         /// <summary>
-        /// Runs action. Each message box that it opens is answered Yes and its text kept; any other
+        /// Runs action. Each message box that it opens is given reply and its text kept; any other
         /// modal window is handed to answer, which must close it. Returns the message texts in order.
         /// </summary>
-        public static List<string> Answering(Action action, Action<Form> answer = null)
+        public static List<string> Answering(Action action, Action<Form> answer = null, DialogResult reply = DialogResult.Yes)
         {
             List<string> messages = new List<string>();
             HashSet<Form> handed = new HashSet<Form>();
@@ -51,7 +51,7 @@ namespace PingGu.Tests
                     if (text != null)
                     {
                         messages.Add((string)text.GetValue(form));
-                        form.DialogResult = DialogResult.Yes;
+                        form.DialogResult = reply;
                     }
                     else if (handed.Add(form))
                     {
