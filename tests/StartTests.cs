@@ -98,7 +98,7 @@ namespace PingGu.Tests
             Maticsoft.Model.PingGuUsers user = new PingGuUsers().GetModel("wangwu");
             Assert.Equal(new object[] { "secret", "王五", 1, "wangwu", null }, new object[] { user.Password, user.RealName, user.UserKind, user.DepartmentMark, user.EndDate });
             Assert.Equal(new[] { "该用户名已被注册！" }, open("wangwu"));
-            Assert.Equal(1L, Db.Single("select count(*) from PingGuUsers"));
+            Assert.Equal(1L, DbHelper.GetSingle("select count(*) from PingGuUsers"));
             Assert.Equal("5", new PingGuUsers().Login("wangwu", "secret"));
         }
 
@@ -129,7 +129,7 @@ namespace PingGu.Tests
             Assert.All(opened.Skip(1), f => Assert.Equal("W-1", Ui.Field<string>(f, "SelectedConsignNumber")));
 
             frame.Close();
-            Assert.Equal(0, Db.Single("select IsLogin from PingGuUsers"));
+            Assert.Equal(0, DbHelper.GetSingle("select IsLogin from PingGuUsers"));
         }
     }
 }

@@ -8,7 +8,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Maticsoft.BLL;
-using MySqlConnector;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -132,11 +131,6 @@ namespace PingGu.Tests
                 UserName = userName, Password = userName, RealName = realName, DepartmentMark = departmentMark,
                 UserKind = userKind, EndDate = DateTime.Today.AddYears(1)
             });
-        }
-
-        public static object Single(string sql, params MySqlParameter[] parameters)
-        {
-            return DbHelper.GetSingle(sql, parameters);
         }
     }
 

@@ -13,6 +13,11 @@ namespace Maticsoft.BLL
     /// </summary>
     public static class DbHelper
     {
+        private static MySqlConnection Connection()
+        {
+            return new MySqlConnection(ConfigurationManager.AppSettings["ConnectionString"]);
+        }
+
         private static MySqlCommand Command(MySqlConnection connection, string sql, MySqlParameter[] parameters)
         {
             MySqlCommand command = new MySqlCommand(sql, connection);
@@ -23,7 +28,7 @@ namespace Maticsoft.BLL
 
         public static int Execute(string sql, params MySqlParameter[] parameters)
         {
-            using (MySqlConnection connection = new MySqlConnection(ConfigurationManager.AppSettings["ConnectionString"]))
+            using (MySqlConnection connection = Connection())
             {
                 return Command(connection, sql, parameters).ExecuteNonQuery();
             }
@@ -31,7 +36,7 @@ namespace Maticsoft.BLL
 
         public static object GetSingle(string sql, params MySqlParameter[] parameters)
         {
-            using (MySqlConnection connection = new MySqlConnection(ConfigurationManager.AppSettings["ConnectionString"]))
+            using (MySqlConnection connection = Connection())
             {
                 return Command(connection, sql, parameters).ExecuteScalar();
             }
@@ -44,7 +49,7 @@ namespace Maticsoft.BLL
         public static List<T> Query<T>(string sql, params MySqlParameter[] parameters) where T : new()
         {
             List<T> list = new List<T>();
-            using (MySqlConnection connection = new MySqlConnection(ConfigurationManager.AppSettings["ConnectionString"]))
+            using (MySqlConnection connection = Connection())
             using (MySqlDataReader reader = Command(connection, sql, parameters).ExecuteReader())
             {
                 while (reader.Read())
