@@ -380,6 +380,7 @@ namespace PingGu
                 if ((model.LvA + model.LvB) != 1.0)
                 {
                     MessageBox.Show("技术鉴定成新率系数与年限成新率系数之和不等于1。", "提示");
+                    return;
                 }
                 // Every field is parsed before Add, so a bad number saves nothing and ends in the
                 // catch below.

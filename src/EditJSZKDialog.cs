@@ -915,6 +915,7 @@ namespace PingGu
 			printJiShuBiao.m_PingGuRen = this.t_PingGuRen.Text;
 			printJiShuBiao.m_PingGuDate = this.t_PingGuDate.Text;
 			printJiShuBiao.ShowDialog();
+			printJiShuBiao.Dispose();
 		}
 		/// <summary>
 		/// Index 0 is the first item added in the load handler. Picking it restores the placeholder

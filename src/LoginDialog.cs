@@ -31,6 +31,28 @@ namespace PingGu
 			InitializeComponent();
         }
 
+        /// <summary>
+        /// The remembered password is kept in the user settings encrypted for this user (DPAPI),
+        /// never as plain text.
+        /// </summary>
+        private static string Protect(string password)
+        {
+            return Convert.ToBase64String(System.Security.Cryptography.ProtectedData.Protect(System.Text.Encoding.UTF8.GetBytes(password), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>A value that can't be decrypted, such as one saved as plain text, gives an empty password.</summary>
+        private static string Unprotect(string stored)
+        {
+            try
+            {
+                return System.Text.Encoding.UTF8.GetString(System.Security.Cryptography.ProtectedData.Unprotect(Convert.FromBase64String(stored), null, System.Security.Cryptography.DataProtectionScope.CurrentUser));
+            }
+            catch
+            {
+                return "";
+            }
+        }
+
         private void Login_Click(object sender, System.EventArgs e)
         {
             Cursor.Current = Cursors.WaitCursor;
@@ -38,6 +60,8 @@ namespace PingGu
             //升级程序
             if (!System.IO.File.Exists(Application.StartupPath + @"\Update.xml"))
             {
+                TiShi.Text = "找不到升级文件Update.xml，请重新安装本软件！";
+                Cursor.Current = Cursors.Default;
                 return;
             }
             System.IO.FileStream fs = new System.IO.FileStream(Application.StartupPath + @"\Update.xml", System.IO.FileMode.Open);
@@ -99,7 +123,7 @@ namespace PingGu
                         {
                             PingGu.Properties.Settings.Default.RememberLogin = true;
                             PingGu.Properties.Settings.Default.UserName = UserName.Text;
-                            PingGu.Properties.Settings.Default.Password = Password.Text;
+                            PingGu.Properties.Settings.Default.Password = Protect(Password.Text);
                         }
                         else
                         {
@@ -154,7 +178,17 @@ namespace PingGu
             }
 
             Maticsoft.BLL.PingGuUsers bll = new Maticsoft.BLL.PingGuUsers();
-            List<Maticsoft.Model.PingGuUsers> list = bll.GetModelList("UserKind=0");
+            List<Maticsoft.Model.PingGuUsers> list;
+            try
+            {
+                list = bll.GetModelList("UserKind=0");
+            }
+            catch
+            {
+                TiShi.Text = "数据库连接失败！";
+                Cursor.Current = Cursors.Default;
+                return;
+            }
             string strInfo = "";
             for (int i = 0; i < list.Count; i++)
             {
@@ -367,7 +401,7 @@ namespace PingGu
             {
                 Remember.Checked = true;
                 UserName.Text = PingGu.Properties.Settings.Default.UserName;
-                Password.Text = PingGu.Properties.Settings.Default.Password;
+                Password.Text = Unprotect(PingGu.Properties.Settings.Default.Password);
             }
 
             //读取滚动消息显示
@@ -408,7 +442,16 @@ namespace PingGu
         private void bt_TiYan_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             Maticsoft.BLL.PingGuUsers bll = new Maticsoft.BLL.PingGuUsers();
-            List<Maticsoft.Model.PingGuUsers> list = bll.GetModelList("UserKind=0");
+            List<Maticsoft.Model.PingGuUsers> list;
+            try
+            {
+                list = bll.GetModelList("UserKind=0");
+            }
+            catch
+            {
+                TiShi.Text = "数据库连接失败！";
+                return;
+            }
             if (list.Count > 0)
             {
                 Cursor.Current = Cursors.WaitCursor;
@@ -416,6 +459,8 @@ namespace PingGu
                 //升级程序
                 if (!System.IO.File.Exists(Application.StartupPath + @"\Update.xml"))
                 {
+                    TiShi.Text = "找不到升级文件Update.xml，请重新安装本软件！";
+                    Cursor.Current = Cursors.Default;
                     return;
                 }
                 System.IO.FileStream fs = new System.IO.FileStream(Application.StartupPath + @"\Update.xml", System.IO.FileMode.Open);
@@ -478,8 +523,8 @@ namespace PingGu
                             if (Remember.Checked)
                             {
                                 PingGu.Properties.Settings.Default.RememberLogin = true;
-                                PingGu.Properties.Settings.Default.UserName = UserName.Text;
-                                PingGu.Properties.Settings.Default.Password = Password.Text;
+                                PingGu.Properties.Settings.Default.UserName = username;
+                                PingGu.Properties.Settings.Default.Password = Protect(password);
                             }
                             else
                             {

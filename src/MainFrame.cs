@@ -146,6 +146,7 @@ namespace PingGu
             print.m_PrintTableName = tableName;
             print.SelectedConsignNumber = this.ConsignNumber.Text;
             print.ShowDialog();
+            print.Dispose();
         }
 
         private void m_PrintConsign_Click(object sender, EventArgs e)

@@ -454,13 +454,13 @@ namespace PingGu
                 y += height;
                 // The prefix grows by one character at a time. The first prefix wider than 600 is
                 // drawn as a line, so each drawn line can be one character wider than 600. Once
-                // the remaining text measures under 600 it is drawn and the loop ends. An empty
-                // paragraph draws nothing.
-                for (int i = 0; i < ss.Length; i++)
+                // the remaining text measures under 600, or no shorter prefix is wider, it is
+                // drawn and the loop ends. An empty paragraph draws nothing.
+                for (int i = 0; i <= ss.Length; i++)
                 {
                     tt = ss.Substring(0, i);
                     size = g.MeasureString(tt, font);
-                    if (size.Width > 600)
+                    if (size.Width > 600 && i < ss.Length)
                     {
                         g.DrawString(tt, font, brush, X + 110, y + row * height, sfNear);
                         row++;
@@ -469,7 +469,7 @@ namespace PingGu
                         // starts again with a one-character prefix of the remaining text.
                         i = 0;
                     }
-                    else if (g.MeasureString(ss, font).Width < 600)
+                    else if (i == ss.Length || g.MeasureString(ss, font).Width < 600)
                     {
                         g.DrawString(ss, font, brush, X + 110, y + row * height, sfNear);
                         break;
@@ -651,7 +651,7 @@ namespace PingGu
       + "本着客观、独立、公正、科学的原则，按照公认的评估方法，对牌号为" 
       + _Model.CarPai + "的车辆进行了鉴定。本机构鉴定评估人员按照必要的程序，对委托鉴定评估的车辆进行了实地"
       + "查勘与市场调查，并对其在" 
-      + System.DateTime.Parse(_Model.PingGuDate.ToString()).ToString("yyyy年MM月dd日") 
+      + ((_Model.PingGuDate == null) ? "" : System.DateTime.Parse(_Model.PingGuDate.ToString()).ToString("yyyy年MM月dd日")) 
       +"所表现的市场价值作出了公允反映。现将该车辆鉴定评估结果报告如下：";
 
                 // PrintString wraps at 670 and returns the line index after the last line it drew.
@@ -1033,7 +1033,7 @@ namespace PingGu
                 {
                     ss = ss + "机动车行驶证　";
                 }
-                if (_Model.DengJiDate != null)
+                if (_Model.DJZS == 1)
                 {
                     ss = ss + "机动车登记证书　";
                 }
@@ -1131,15 +1131,16 @@ namespace PingGu
             SizeF size = new SizeF();
 
             // On the first pass the prefix is empty. If the whole string already measures under
-            // 670, it is drawn right away and the loop ends.
-            for (int i = 0; i < ss.Length; i++)
+            // 670, it is drawn right away and the loop ends. When no shorter prefix is wider than
+            // 670, the last pass draws the whole string.
+            for (int i = 0; i <= ss.Length; i++)
             {
                 temp = ss.Substring(0, i);
                 size = g.MeasureString(temp, font);
 
                 // The first prefix wider than 670 is drawn, so a line can run one character past
                 // 670.
-                if (size.Width > 670)
+                if (size.Width > 670 && i < ss.Length)
                 {
                     g.DrawString(temp, font, brush, X, Y + lines * row, sf);
                     lines++;
@@ -1148,7 +1149,7 @@ namespace PingGu
                     // the remaining text.
                     i = 0;
                 }
-                else if (g.MeasureString(ss,font).Width<670)
+                else if (i == ss.Length || g.MeasureString(ss,font).Width<670)
                 {
                     g.DrawString(ss,font,brush,X,Y+lines*row,sf);
                     break;
@@ -1184,7 +1185,7 @@ namespace PingGu
                 g.DrawString(ss, font, brush, rect, sfCenter);
                 return;
             }
-            for (int j = 0; j < ss.Length; j++)
+            for (int j = 0; j <= ss.Length; j++)
             {
                 temp = ss.Substring(0, j);
                 size = g.MeasureString(temp, font);
@@ -1197,7 +1198,7 @@ namespace PingGu
                     ss = ss.Substring(j);
                     j = 0;
                 }
-                else if (g.MeasureString(ss, font).Width < length)
+                else if (g.MeasureString(ss, font).Width <= length)
                 {
                     g.DrawString(ss, font, brush, rect.X+2, rect.Y + i * rowHeight, sfNear);
                     break;

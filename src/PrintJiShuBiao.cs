@@ -469,11 +469,11 @@ namespace PingGu
         {
             string s_temp = "";
             SizeF sizef = new SizeF();
-            for (int i = 0; i < ss.Length; i++)
+            for (int i = 0; i <= ss.Length; i++)
             {
                 s_temp = ss.Substring(0, i);
                 sizef = g.MeasureString(s_temp, font);
-                if (sizef.Width > 670f)
+                if (sizef.Width > 670f && i < ss.Length)
                 {
                     g.DrawString(s_temp, font, brush, X, Y + lines * row, sf);
                     lines++;
@@ -484,9 +484,9 @@ namespace PingGu
                 }
                 else
                 {
-                    // Whenever the whole remaining text fits, it is drawn in one go and the loop
-                    // ends.
-                    if (g.MeasureString(ss, font).Width < 670f)
+                    // Whenever the whole remaining text fits, or no shorter prefix is wider, it is
+                    // drawn in one go and the loop ends.
+                    if (i == ss.Length || g.MeasureString(ss, font).Width < 670f)
                     {
                         g.DrawString(ss, font, brush, X, Y + lines * row, sf);
                         break;

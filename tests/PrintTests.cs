@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.Drawing.Printing;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Maticsoft.BLL;
@@ -50,6 +53,61 @@ namespace PingGu.Tests
             frame.Close();
         }
 
+        /// <summary>What draw puts on a blank bitmap of the given size, as bytes.</summary>
+        private static byte[] Pixels(int width, int height, Action<Graphics> draw)
+        {
+            using (Bitmap bitmap = new Bitmap(width, height))
+            using (MemoryStream bytes = new MemoryStream())
+            {
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    g.Clear(Color.White);
+                    draw(g);
+                }
+                bitmap.Save(bytes, ImageFormat.Bmp);
+                return bytes.ToArray();
+            }
+        }
+
+        /// <summary>The top half of page 1 of W-7's document, drawn as the preview draws it.</summary>
+        private static byte[] Draw(string table)
+        {
+            MainFrame.DepartmentMark = "D1";
+            Rectangle page = new Rectangle(0, 0, 850, 1200);
+            using (PrintConsign form = new PrintConsign { SelectedConsignNumber = "W-7" })
+            {
+                return Pixels(850, 600, g => Ui.Invoke(form, "Print_" + table, null, new PrintPageEventArgs(g, page, page, new PageSettings())));
+            }
+        }
+
+        /// <summary>
+        /// Each text ends in a run of k digits and then 甲 or 乙, which are as wide as each other,
+        /// so the two drawings differ only when the text's last character reaches the page.
+        /// </summary>
+        [Fact]
+        public void LongTextIsDrawnToItsLastCharacter()
+        {
+            Font font = new Font(new FontFamily("宋体"), 10.5f);
+            using (PrintConsign form = new PrintConsign())
+            {
+                for (int k = 0; k < 100; k++)
+                {
+                    string run = new string('1', k);
+                    Func<string, byte[]> text = last => Pixels(850, 100, g => Ui.Invoke(form, "PrintString", 0, 0, run + last, g, Brushes.Black, font, new StringFormat(), 25, 0));
+                    Assert.False(text("甲").SequenceEqual(text("乙")), "wrapped text, " + k);
+                    Func<string, byte[]> cell = last => Pixels(250, 100, g => Ui.Invoke(form, "PrintRectangleString", run + last, g, Brushes.Black, font, new Rectangle(0, 0, 200, 30), 14, 200));
+                    Assert.False(cell("甲").SequenceEqual(cell("乙")), "model cell, " + k);
+                }
+            }
+            for (int k = 0; k <= 50; k++)
+            {
+                DbHelper.Execute("update Consign set CarVIN=@Run, FinishDate='2026-05-10'", new MySqlConnector.MySqlParameter("@Run", new string('1', k)));
+                byte[] before = Draw("Consign");
+                DbHelper.Execute("update Consign set FinishDate='2026-05-11'");
+                Assert.False(before.SequenceEqual(Draw("Consign")), "commission paragraph, " + k);
+            }
+        }
+
         [Fact]
         public void ConsignLetterPrintsBothPages()
         {
@@ -68,6 +126,8 @@ namespace PingGu.Tests
             Assert.Contains("委托方：顺达公司", pages[0]);
             Assert.Contains("金额大写：币壹万贰仟叁佰肆拾伍元陆角柒分", pages[0]);
             Assert.Contains("有效期为90天，自鉴定评估基准日至2026年08月04日止", pages[1].Replace("\n", ""));
+            DbHelper.Execute("update Consign set PingGuDate=null");
+            Draw("JianDing");
         }
 
         [Fact]

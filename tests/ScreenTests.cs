@@ -50,10 +50,11 @@ namespace PingGu.Tests
 
             Ui.Field<TextBox>(screen, "X2").Text = "0.2";
             Assert.Equal(new[] { "技术鉴定成新率系数与年限成新率系数之和不等于1。" }, Ui.Answering(add.PerformClick));
-            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal(1, grid.Rows.Count);
+            Ui.Field<TextBox>(screen, "X2").Text = "0.3";
             Ui.Field<TextBox>(screen, "YouXiaoQi").Text = "９０";
-            Assert.Equal(new[] { "技术鉴定成新率系数与年限成新率系数之和不等于1。", "添加错误，请检查输入的数据是否有误。\n数字只能是半角字符。" }, Ui.Answering(add.PerformClick));
-            Assert.Equal(3L, DbHelper.GetSingle("select count(*) from Base_Setup"));
+            Assert.Equal(new[] { "添加错误，请检查输入的数据是否有误。\n数字只能是半角字符。" }, Ui.Answering(add.PerformClick));
+            Assert.Equal(2L, DbHelper.GetSingle("select count(*) from Base_Setup"));
 
             grid.CurrentCell = grid.Rows[0].Cells[1];
             Ui.Invoke(grid, "OnCellClick", new DataGridViewCellEventArgs(1, 0));
@@ -65,11 +66,11 @@ namespace PingGu.Tests
             Assert.Equal(new[] { "非营运", "货车", "12", "0.7", "0.3", "90" }, Row(grid, 0));
             Assert.False(Ui.Field<Button>(screen, "bt_Update").Enabled);
 
-            grid.CurrentCell = grid.Rows[1].Cells[1];
-            Ui.Invoke(grid, "OnCellClick", new DataGridViewCellEventArgs(1, 1));
+            grid.CurrentCell = grid.Rows[0].Cells[1];
+            Ui.Invoke(grid, "OnCellClick", new DataGridViewCellEventArgs(1, 0));
             Ui.Field<Button>(screen, "bt_Delete").PerformClick();
-            Assert.Equal(1, grid.Rows.Count);
-            Assert.Equal(2L, DbHelper.GetSingle("select count(*) from Base_Setup"));
+            Assert.Equal(0, grid.Rows.Count);
+            Assert.Equal(1L, DbHelper.GetSingle("select count(*) from Base_Setup"));
             frame.Close();
         }
 

@@ -23,6 +23,22 @@ namespace PingGu.Tests
             return Ui.Field<TextBox>(dialog, "TiShi").Text;
         }
 
+        /// <summary>Runs action while Update.xml is away from the program's folder, and gives the dialog's answer.</summary>
+        private static string WithoutUpdateFile(LoginDialog dialog, Action action)
+        {
+            string update = Path.Combine(Application.StartupPath, "Update.xml");
+            File.Move(update, update + ".away");
+            try
+            {
+                action();
+            }
+            finally
+            {
+                File.Move(update + ".away", update);
+            }
+            return Ui.Field<TextBox>(dialog, "TiShi").Text;
+        }
+
         [Fact]
         public void LoginAnswersWhatTheServerSays()
         {
@@ -44,6 +60,7 @@ namespace PingGu.Tests
             Assert.Equal("没有这个用户！", LogIn(dialog, "nobody", "x"));
             Assert.Equal("密码错误！", LogIn(dialog, "zhang", "wrong"));
             Assert.StartsWith("您的使用截止日期已到，请续费！", LogIn(dialog, "expired", "expired"));
+            Assert.Equal("找不到升级文件Update.xml，请重新安装本软件！", WithoutUpdateFile(dialog, () => LogIn(dialog, "zhang", "zhang")));
             Assert.True(dialog.isExit);
 
             Ui.Field<CheckBox>(dialog, "Remember").Checked = true;
@@ -51,6 +68,7 @@ namespace PingGu.Tests
             Assert.False(dialog.isExit);
             Assert.Equal("zhang", MainFrame.UserName);
             Assert.Equal("zhang", Properties.Settings.Default.UserName);
+            Assert.NotEqual("zhang", Properties.Settings.Default.Password);
 
             LoginDialog again = new LoginDialog();
             again.Show();
@@ -70,6 +88,17 @@ namespace PingGu.Tests
             Assert.True(dialog.isExit);
 
             Db.User("trial", "T", userKind: 0);
+            Assert.Equal("找不到升级文件Update.xml，请重新安装本软件！", WithoutUpdateFile(dialog, () => Ui.Invoke(dialog, "bt_TiYan_LinkClicked", trial, null)));
+            DbHelper.Execute("rename table PingGuUsers to PingGuUsersAway");
+            try
+            {
+                Ui.Invoke(dialog, "bt_TiYan_LinkClicked", trial, null);
+            }
+            finally
+            {
+                DbHelper.Execute("rename table PingGuUsersAway to PingGuUsers");
+            }
+            Assert.Equal("数据库连接失败！", Ui.Field<TextBox>(dialog, "TiShi").Text);
             Ui.Answering(() => Ui.Invoke(dialog, "bt_TiYan_LinkClicked", trial, null));
             Assert.Equal("登陆成功！", Ui.Field<TextBox>(dialog, "TiShi").Text);
             Assert.Equal("trial", MainFrame.UserName);
