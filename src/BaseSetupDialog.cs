@@ -54,8 +54,8 @@ namespace PingGu
 
         private void InitializeComponent()
         {
-            DataGridViewCellStyle style = new DataGridViewCellStyle();
-            DataGridViewCellStyle style2 = new DataGridViewCellStyle();
+            DataGridViewCellStyle columnHeadersStyle = new DataGridViewCellStyle();
+            DataGridViewCellStyle rowsStyle = new DataGridViewCellStyle();
             this.label1 = new Label();
             this.panel1 = new Panel();
             this.label13 = new Label();
@@ -165,14 +165,14 @@ namespace PingGu
             this.dataGridView1.BackgroundColor = SystemColors.ButtonFace;
             this.dataGridView1.BorderStyle = BorderStyle.None;
             this.dataGridView1.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
-            style.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            style.BackColor = SystemColors.Control;
-            style.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
-            style.ForeColor = SystemColors.WindowText;
-            style.SelectionBackColor = SystemColors.Highlight;
-            style.SelectionForeColor = SystemColors.HighlightText;
-            style.WrapMode = DataGridViewTriState.True;
-            this.dataGridView1.ColumnHeadersDefaultCellStyle = style;
+            columnHeadersStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            columnHeadersStyle.BackColor = SystemColors.Control;
+            columnHeadersStyle.Font = new Font("宋体", 9f, FontStyle.Regular, GraphicsUnit.Point, 134);
+            columnHeadersStyle.ForeColor = SystemColors.WindowText;
+            columnHeadersStyle.SelectionBackColor = SystemColors.Highlight;
+            columnHeadersStyle.SelectionForeColor = SystemColors.HighlightText;
+            columnHeadersStyle.WrapMode = DataGridViewTriState.True;
+            this.dataGridView1.ColumnHeadersDefaultCellStyle = columnHeadersStyle;
             this.dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             this.dataGridView1.Columns.AddRange(new DataGridViewColumn[] { this.Column1, this.Column2, this.Column3, this.Column4, this.Column5, this.Column6, this.Column7 });
             this.dataGridView1.EnableHeadersVisualStyles = false;
@@ -182,8 +182,8 @@ namespace PingGu
             this.dataGridView1.ReadOnly = true;
             this.dataGridView1.RowHeadersVisible = false;
             this.dataGridView1.RowHeadersWidth = 20;
-            style2.Alignment = DataGridViewContentAlignment.MiddleCenter;
-            this.dataGridView1.RowsDefaultCellStyle = style2;
+            rowsStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+            this.dataGridView1.RowsDefaultCellStyle = rowsStyle;
             this.dataGridView1.RowTemplate.Height = 23;
             this.dataGridView1.RowTemplate.Resizable = DataGridViewTriState.False;
             this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
@@ -330,27 +330,27 @@ namespace PingGu
 
         private void BaseSetupDialog_Load(object sender, EventArgs e)
         {
-            Maticsoft.BLL.UseXingZhi zhi = new Maticsoft.BLL.UseXingZhi();
-            List<Maticsoft.Model.UseXingZhi> modelList = zhi.GetModelList("");
-            for (int i = 0; i < modelList.Count; i++)
+            Maticsoft.BLL.UseXingZhi useXingZhi = new Maticsoft.BLL.UseXingZhi();
+            List<Maticsoft.Model.UseXingZhi> useXingZhiList = useXingZhi.GetModelList("");
+            for (int i = 0; i < useXingZhiList.Count; i++)
             {
-                this.txt_CarUse.Items.Add(new ListItem(modelList[i].ID.ToString(), modelList[i].XingZhiName));
+                this.txt_CarUse.Items.Add(new ListItem(useXingZhiList[i].ID.ToString(), useXingZhiList[i].XingZhiName));
             }
             // Setting SelectedIndex to 0 on an empty list would throw, so the first item is chosen
             // only when one exists.
-            if (modelList.Count > 0)
+            if (useXingZhiList.Count > 0)
             {
                 this.txt_CarUse.SelectedIndex = 0;
             }
-            Maticsoft.BLL.CarKind kind = new Maticsoft.BLL.CarKind();
-            List<Maticsoft.Model.CarKind> list2 = kind.GetModelList("");
-            for (int j = 0; j < list2.Count; j++)
+            Maticsoft.BLL.CarKind carKind = new Maticsoft.BLL.CarKind();
+            List<Maticsoft.Model.CarKind> carKindList = carKind.GetModelList("");
+            for (int j = 0; j < carKindList.Count; j++)
             {
-                this.txt_CarKind.Items.Add(new ListItem(list2[j].ID.ToString(), list2[j].KindName));
+                this.txt_CarKind.Items.Add(new ListItem(carKindList[j].ID.ToString(), carKindList[j].KindName));
                 this.txt_CarKind.DisplayMember = "Text";
                 this.txt_CarKind.ValueMember = "Value";
             }
-            if (list2.Count > 0)
+            if (carKindList.Count > 0)
             {
                 this.txt_CarKind.SelectedIndex = 0;
             }

@@ -682,14 +682,14 @@ namespace PingGu
 			this.t_Factory.Items.Add(new ListItem("2", "进口"));
 			this.t_Factory.SelectedIndex = 0;
 			global::Maticsoft.BLL.CarColor carColor = new global::Maticsoft.BLL.CarColor();
-			List<global::Maticsoft.Model.CarColor> modelList = carColor.GetModelList("");
-			for (int i = 0; i < modelList.Count; i++)
+			List<global::Maticsoft.Model.CarColor> colorList = carColor.GetModelList("");
+			for (int i = 0; i < colorList.Count; i++)
 			{
-				this.t_Color.Items.Add(new ListItem(modelList[i].ID.ToString(), modelList[i].ColorName));
+				this.t_Color.Items.Add(new ListItem(colorList[i].ID.ToString(), colorList[i].ColorName));
 			}
 			// Setting SelectedIndex to 0 on an empty list throws, so each stored list is
 			// preselected only when it returned rows.
-			if (modelList.Count > 0)
+			if (colorList.Count > 0)
 			{
 				this.t_Color.SelectedIndex = 0;
 			}
@@ -706,72 +706,72 @@ namespace PingGu
 			this.t_JQX.Items.Add(new ListItem("2", "无"));
 			this.t_JQX.SelectedIndex = 0;
 			global::Maticsoft.BLL.UseXingZhi useXingZhi = new global::Maticsoft.BLL.UseXingZhi();
-			List<global::Maticsoft.Model.UseXingZhi> modelList2 = useXingZhi.GetModelList("");
-			for (int i = 0; i < modelList2.Count; i++)
+			List<global::Maticsoft.Model.UseXingZhi> useXingZhiList = useXingZhi.GetModelList("");
+			for (int i = 0; i < useXingZhiList.Count; i++)
 			{
-				this.t_UseKind.Items.Add(new ListItem(modelList2[i].ID.ToString(), modelList2[i].XingZhiName));
+				this.t_UseKind.Items.Add(new ListItem(useXingZhiList[i].ID.ToString(), useXingZhiList[i].XingZhiName));
 			}
-			if (modelList2.Count > 0)
+			if (useXingZhiList.Count > 0)
 			{
 				this.t_UseKind.SelectedIndex = 0;
 			}
 			global::Maticsoft.BLL.Base_OilNumber base_OilNumber = new global::Maticsoft.BLL.Base_OilNumber();
-			List<global::Maticsoft.Model.Base_OilNumber> modelList3 = base_OilNumber.GetModelList("");
-			for (int i = 0; i < modelList3.Count; i++)
+			List<global::Maticsoft.Model.Base_OilNumber> oilNumberList = base_OilNumber.GetModelList("");
+			for (int i = 0; i < oilNumberList.Count; i++)
 			{
-				this.t_OilNumber.Items.Add(new ListItem(modelList3[i].ID.ToString(), modelList3[i].Oil));
+				this.t_OilNumber.Items.Add(new ListItem(oilNumberList[i].ID.ToString(), oilNumberList[i].Oil));
 			}
-			if (modelList3.Count > 0)
+			if (oilNumberList.Count > 0)
 			{
 				this.t_OilNumber.SelectedIndex = 0;
 			}
 			global::Maticsoft.BLL.PaiLiang paiLiang = new global::Maticsoft.BLL.PaiLiang();
-			List<global::Maticsoft.Model.PaiLiang> modelList4 = paiLiang.GetModelList("");
-			for (int i = 0; i < modelList4.Count; i++)
+			List<global::Maticsoft.Model.PaiLiang> paiLiangList = paiLiang.GetModelList("");
+			for (int i = 0; i < paiLiangList.Count; i++)
 			{
-				this.t_PaiLiang.Items.Add(new ListItem(modelList4[i].ID.ToString(), modelList4[i].PL));
+				this.t_PaiLiang.Items.Add(new ListItem(paiLiangList[i].ID.ToString(), paiLiangList[i].PL));
 			}
-			if (modelList4.Count > 0)
+			if (paiLiangList.Count > 0)
 			{
 				this.t_PaiLiang.SelectedIndex = 0;
 			}
 			global::Maticsoft.BLL.Base_GongLv base_GongLv = new global::Maticsoft.BLL.Base_GongLv();
-			List<global::Maticsoft.Model.Base_GongLv> modelList5 = base_GongLv.GetModelList("");
-			for (int i = 0; i < modelList5.Count; i++)
+			List<global::Maticsoft.Model.Base_GongLv> gongLvList = base_GongLv.GetModelList("");
+			for (int i = 0; i < gongLvList.Count; i++)
 			{
-				this.t_GongLv.Items.Add(new ListItem(modelList5[i].ID.ToString(), modelList5[i].GongLv));
+				this.t_GongLv.Items.Add(new ListItem(gongLvList[i].ID.ToString(), gongLvList[i].GongLv));
 			}
-			if (modelList5.Count > 0)
+			if (gongLvList.Count > 0)
 			{
 				this.t_GongLv.SelectedIndex = 0;
 			}
 			global::Maticsoft.BLL.Base_PaiFang base_PaiFang = new global::Maticsoft.BLL.Base_PaiFang();
-			List<global::Maticsoft.Model.Base_PaiFang> modelList6 = base_PaiFang.GetModelList("");
-			for (int i = 0; i < modelList6.Count; i++)
+			List<global::Maticsoft.Model.Base_PaiFang> paiFangList = base_PaiFang.GetModelList("");
+			for (int i = 0; i < paiFangList.Count; i++)
 			{
-				this.t_PaiFang.Items.Add(new ListItem(modelList6[i].ID.ToString(), modelList6[i].PaiFang));
+				this.t_PaiFang.Items.Add(new ListItem(paiFangList[i].ID.ToString(), paiFangList[i].PaiFang));
 			}
-			if (modelList6.Count > 0)
+			if (paiFangList.Count > 0)
 			{
 				this.t_PaiFang.SelectedIndex = 0;
 			}
 			global::Maticsoft.BLL.Base_QiNang base_QiNang = new global::Maticsoft.BLL.Base_QiNang();
-			List<global::Maticsoft.Model.Base_QiNang> modelList7 = base_QiNang.GetModelList("");
-			for (int i = 0; i < modelList7.Count; i++)
+			List<global::Maticsoft.Model.Base_QiNang> qiNangList = base_QiNang.GetModelList("");
+			for (int i = 0; i < qiNangList.Count; i++)
 			{
-				this.t_QiNang.Items.Add(new ListItem(modelList7[i].ID.ToString(), modelList7[i].QiNang));
+				this.t_QiNang.Items.Add(new ListItem(qiNangList[i].ID.ToString(), qiNangList[i].QiNang));
 			}
-			if (modelList7.Count > 0)
+			if (qiNangList.Count > 0)
 			{
 				this.t_QiNang.SelectedIndex = 0;
 			}
 			global::Maticsoft.BLL.Base_QvDong base_QvDong = new global::Maticsoft.BLL.Base_QvDong();
-			List<global::Maticsoft.Model.Base_QvDong> modelList8 = base_QvDong.GetModelList("");
-			for (int i = 0; i < modelList8.Count; i++)
+			List<global::Maticsoft.Model.Base_QvDong> qvDongList = base_QvDong.GetModelList("");
+			for (int i = 0; i < qvDongList.Count; i++)
 			{
-				this.t_QvDong.Items.Add(new ListItem(modelList8[i].ID.ToString(), modelList8[i].QvDong));
+				this.t_QvDong.Items.Add(new ListItem(qvDongList[i].ID.ToString(), qvDongList[i].QvDong));
 			}
-			if (modelList8.Count > 0)
+			if (qvDongList.Count > 0)
 			{
 				this.t_QvDong.SelectedIndex = 0;
 			}
@@ -784,12 +784,12 @@ namespace PingGu
 			// setter throws.
 			this.t_GangShu.SelectedIndex = 3;
 			global::Maticsoft.BLL.Base_BSQ base_BSQ = new global::Maticsoft.BLL.Base_BSQ();
-			List<global::Maticsoft.Model.Base_BSQ> modelList9 = base_BSQ.GetModelList("");
-			for (int i = 0; i < modelList9.Count; i++)
+			List<global::Maticsoft.Model.Base_BSQ> bsqList = base_BSQ.GetModelList("");
+			for (int i = 0; i < bsqList.Count; i++)
 			{
-				this.t_BSQ.Items.Add(new ListItem(modelList9[i].ID.ToString(), modelList9[i].BSQ));
+				this.t_BSQ.Items.Add(new ListItem(bsqList[i].ID.ToString(), bsqList[i].BSQ));
 			}
-			if (modelList9.Count > 0)
+			if (bsqList.Count > 0)
 			{
 				this.t_BSQ.SelectedIndex = 0;
 			}

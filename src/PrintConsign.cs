@@ -329,12 +329,12 @@ namespace PingGu
         private void Print_Consign(object sender, PrintPageEventArgs e)
         {
             //实例化对应的业务逻辑层
-            Maticsoft.BLL.Consign bpgcUntily = new Maticsoft.BLL.Consign();
+            Maticsoft.BLL.Consign consignBll = new Maticsoft.BLL.Consign();
             //根据实例化后的业务逻辑层调用相应的方法选出指定的一条记录放在”_Model“
             Maticsoft.Model.Consign _Model;
             // The record is used without a null check. A consign number with no matching record
             // stops drawing at the first field that is read.
-            _Model = bpgcUntily.GetModelByConsignNumber(SelectedConsignNumber, MainFrame.DepartmentMark);
+            _Model = consignBll.GetModelByConsignNumber(SelectedConsignNumber, MainFrame.DepartmentMark);
             
             //设定打印字体
             Font fonttitle = new Font(new FontFamily("黑体"), 18);
@@ -593,10 +593,10 @@ namespace PingGu
         private void Print_JianDing(object sender, PrintPageEventArgs e)
         {
             //实例化对应的业务逻辑层
-            Maticsoft.BLL.Consign bpgcUntily = new Maticsoft.BLL.Consign();
+            Maticsoft.BLL.Consign consignBll = new Maticsoft.BLL.Consign();
             //根据实例化后的业务逻辑层调用相应的方法选出指定的一条记录放在”_Model“
             Maticsoft.Model.Consign _Model;
-            _Model = bpgcUntily.GetModelByConsignNumber(SelectedConsignNumber, MainFrame.DepartmentMark);
+            _Model = consignBll.GetModelByConsignNumber(SelectedConsignNumber, MainFrame.DepartmentMark);
 
             //设定打印字体
             Font fonttitle = new Font(new FontFamily("黑体"), 18);
@@ -852,10 +852,10 @@ namespace PingGu
         private void Print_ZhuangKuang(object sender, PrintPageEventArgs e)
         {
             //实例化对应的业务逻辑层
-            Maticsoft.BLL.Consign bpgcUntily = new Maticsoft.BLL.Consign();
+            Maticsoft.BLL.Consign consignBll = new Maticsoft.BLL.Consign();
             //根据实例化后的业务逻辑层调用相应的方法选出指定的一条记录放在”_Model“
             Maticsoft.Model.Consign _Model;
-            _Model = bpgcUntily.GetModelByConsignNumber(SelectedConsignNumber, MainFrame.DepartmentMark);
+            _Model = consignBll.GetModelByConsignNumber(SelectedConsignNumber, MainFrame.DepartmentMark);
             
             //设定打印字体
             Font fonttitle = new Font(new FontFamily("黑体"), 18);
@@ -891,7 +891,7 @@ namespace PingGu
             int y1 = Y1 + 60;
             int width = 672;
             int height = 27;
-            int height1 = 96;
+            int unitWidth = 96;
 
             //二手车技术状况表在这页显示
             if (PageCount == 1)
@@ -911,7 +911,7 @@ namespace PingGu
                     // The first-column groups are rows 0–10, 11–14, 15–16, 17 and 18–24.
                     if (i != 8 && i != 10 && i != 16 && i != 11 && i != 15 && i != 16 && i != 17)
                     {
-                        g.DrawLine(penThin, x1 + height1, y1 + i * height, x1 + width, y1 + i * height);
+                        g.DrawLine(penThin, x1 + unitWidth, y1 + i * height, x1 + width, y1 + i * height);
                     }
                     // These full-width lines separate the groups in the first column. Row 18 also
                     // gets an interior line from the check above, so both lines fall in the same
@@ -923,23 +923,23 @@ namespace PingGu
                 }
 
                 ////////////////////////////////////////////竖线
-                g.DrawLine(penThin,x1+height1,y1,x1+height1,y1+25*height);
+                g.DrawLine(penThin,x1+unitWidth,y1,x1+unitWidth,y1+25*height);
                 // Each vertical line spans only the rows where that column boundary exists. To
                 // change a row group, update the row lists above and these spans together.
-                g.DrawLine(penThin,x1+2*height1,y1,x1+2*height1,y1+25*height);
+                g.DrawLine(penThin,x1+2*unitWidth,y1,x1+2*unitWidth,y1+25*height);
 
-                g.DrawLine(penThin,x1+3*height1,y1+11*height,x1+3*height1,y1+14*height);
-                g.DrawLine(penThin,x1+3*height1,y1+18*height,x1+3*height1,y1+25*height);
+                g.DrawLine(penThin,x1+3*unitWidth,y1+11*height,x1+3*unitWidth,y1+14*height);
+                g.DrawLine(penThin,x1+3*unitWidth,y1+18*height,x1+3*unitWidth,y1+25*height);
 
-                g.DrawLine(penThin, x1 + 4 * height1, y1, x1 + 4 * height1, y1 + 6 * height);
-                g.DrawLine(penThin, x1 + 4 * height1, y1 + 9 * height, x1 + 4 * height1, y1 + 14 * height);
-                g.DrawLine(penThin, x1 + 4 * height1, y1 + 15 * height, x1 + 4 * height1, y1 + 18 * height);
+                g.DrawLine(penThin, x1 + 4 * unitWidth, y1, x1 + 4 * unitWidth, y1 + 6 * height);
+                g.DrawLine(penThin, x1 + 4 * unitWidth, y1 + 9 * height, x1 + 4 * unitWidth, y1 + 14 * height);
+                g.DrawLine(penThin, x1 + 4 * unitWidth, y1 + 15 * height, x1 + 4 * unitWidth, y1 + 18 * height);
 
-                g.DrawLine(penThin, x1 + 5 * height1, y1, x1 + 5 * height1, y1 + 6 * height);
-                g.DrawLine(penThin, x1 + 5 * height1, y1 + 9 * height, x1 + 5 * height1, y1 + 14 * height);
-                g.DrawLine(penThin, x1 + 5 * height1, y1 + 17 * height, x1 + 5 * height1, y1 + 18 * height);
+                g.DrawLine(penThin, x1 + 5 * unitWidth, y1, x1 + 5 * unitWidth, y1 + 6 * height);
+                g.DrawLine(penThin, x1 + 5 * unitWidth, y1 + 9 * height, x1 + 5 * unitWidth, y1 + 14 * height);
+                g.DrawLine(penThin, x1 + 5 * unitWidth, y1 + 17 * height, x1 + 5 * unitWidth, y1 + 18 * height);
 
-                g.DrawLine(penThin, x1 + 6 * height1, y1 + 11 * height, x1 + 6 * height1, y1 + 14 * height);
+                g.DrawLine(penThin, x1 + 6 * unitWidth, y1 + 11 * height, x1 + 6 * unitWidth, y1 + 14 * height);
 
                 //////////////////////
                 //表格的竖线终止
@@ -949,79 +949,79 @@ namespace PingGu
                 y1 = y1+1;
                 // y1 was moved down by 1 before the text is filled in, so every cell's text sits
                 // one unit below the grid lines drawn above.
-                g.DrawString("车辆基本\n信息", font, brush, new Rectangle(x1, y1, height1, 11 * height), sfCenter);
-                g.DrawString("重要配置", font, brush, new Rectangle(x1, y1+11*height, height1, 4 * height), sfCenter);
-                g.DrawString("是否为事\n故车", font, brush, new Rectangle(x1, y1+15*height, height1, 2 * height), sfCenter);
-                g.DrawString("鉴定结果", font, brush, new Rectangle(x1, y1 + 17 * height, height1, height), sfCenter);
-                g.DrawString("车辆技术\n状况鉴定\n缺陷描述", font, brush, new Rectangle(x1, y1 + 18 * height, height1, 7 * height), sfCenter);
+                g.DrawString("车辆基本\n信息", font, brush, new Rectangle(x1, y1, unitWidth, 11 * height), sfCenter);
+                g.DrawString("重要配置", font, brush, new Rectangle(x1, y1+11*height, unitWidth, 4 * height), sfCenter);
+                g.DrawString("是否为事\n故车", font, brush, new Rectangle(x1, y1+15*height, unitWidth, 2 * height), sfCenter);
+                g.DrawString("鉴定结果", font, brush, new Rectangle(x1, y1 + 17 * height, unitWidth, height), sfCenter);
+                g.DrawString("车辆技术\n状况鉴定\n缺陷描述", font, brush, new Rectangle(x1, y1 + 18 * height, unitWidth, 7 * height), sfCenter);
                 //列二
-                g.DrawString("厂牌型号", font, brush, new Rectangle(x1 + height1, y1, height1, height), sfCenter);
-                g.DrawString("发动机号", font, brush, new Rectangle(x1+height1, y1 + height, height1, height), sfCenter);
-                g.DrawString("初次登记日期", font, brush, new Rectangle(x1+height1, y1 + 2 * height, height1, height), sfCenter);
-                g.DrawString("品牌名称", font, brush, new Rectangle(x1 + height1, y1 + 3 * height, height1, height), sfCenter);
-                g.DrawString("年检证明", font, brush, new Rectangle(x1 + height1, y1 + 4 * height, height1, height), sfCenter);
-                g.DrawString("车船税证明", font, brush, new Rectangle(x1 + height1, y1 + 5 * height, height1, height), sfCenter);
-                g.DrawString("使用性质", font, brush, new Rectangle(x1 + height1, y1 + 6 * height, height1, height), sfCenter);
-                g.DrawString("其他法定凭\n证、证明", font, brush, new Rectangle(x1 + height1, y1 + 7 * height, height1, 2*height), sfCenter);
-                g.DrawString("车主\n名称/姓名", font, brush, new Rectangle(x1 + height1, y1 + 9 * height, height1, 2 * height), sfCenter);
-                g.DrawString("燃料标号", font, brush, new Rectangle(x1 + height1, y1 + 11 * height, height1, height), sfCenter);
-                g.DrawString("发动机功率", font, brush, new Rectangle(x1 + height1, y1 + 12 * height, height1, height), sfCenter);
-                g.DrawString("气囊", font, brush, new Rectangle(x1 + height1, y1 + 13 * height, height1, height), sfCenter);
-                g.DrawString("其他重要配置", font, brush, new Rectangle(x1 + height1, y1 + 14 * height, height1, height), sfCenter);
+                g.DrawString("厂牌型号", font, brush, new Rectangle(x1 + unitWidth, y1, unitWidth, height), sfCenter);
+                g.DrawString("发动机号", font, brush, new Rectangle(x1+unitWidth, y1 + height, unitWidth, height), sfCenter);
+                g.DrawString("初次登记日期", font, brush, new Rectangle(x1+unitWidth, y1 + 2 * height, unitWidth, height), sfCenter);
+                g.DrawString("品牌名称", font, brush, new Rectangle(x1 + unitWidth, y1 + 3 * height, unitWidth, height), sfCenter);
+                g.DrawString("年检证明", font, brush, new Rectangle(x1 + unitWidth, y1 + 4 * height, unitWidth, height), sfCenter);
+                g.DrawString("车船税证明", font, brush, new Rectangle(x1 + unitWidth, y1 + 5 * height, unitWidth, height), sfCenter);
+                g.DrawString("使用性质", font, brush, new Rectangle(x1 + unitWidth, y1 + 6 * height, unitWidth, height), sfCenter);
+                g.DrawString("其他法定凭\n证、证明", font, brush, new Rectangle(x1 + unitWidth, y1 + 7 * height, unitWidth, 2*height), sfCenter);
+                g.DrawString("车主\n名称/姓名", font, brush, new Rectangle(x1 + unitWidth, y1 + 9 * height, unitWidth, 2 * height), sfCenter);
+                g.DrawString("燃料标号", font, brush, new Rectangle(x1 + unitWidth, y1 + 11 * height, unitWidth, height), sfCenter);
+                g.DrawString("发动机功率", font, brush, new Rectangle(x1 + unitWidth, y1 + 12 * height, unitWidth, height), sfCenter);
+                g.DrawString("气囊", font, brush, new Rectangle(x1 + unitWidth, y1 + 13 * height, unitWidth, height), sfCenter);
+                g.DrawString("其他重要配置", font, brush, new Rectangle(x1 + unitWidth, y1 + 14 * height, unitWidth, height), sfCenter);
                 //测绘分值所在行仅有标题
-                g.DrawString("分值", font, brush, new Rectangle(x1 + height1, y1 + 17 * height, height1, height), sfCenter);
+                g.DrawString("分值", font, brush, new Rectangle(x1 + unitWidth, y1 + 17 * height, unitWidth, height), sfCenter);
 
-                g.DrawString("鉴定科目", font, brush, new Rectangle(x1 + height1, y1 + 18 * height, height1, height), sfCenter);
-                g.DrawString("车身检查", font, brush, new Rectangle(x1 + height1, y1 + 19 * height, height1, height), sfCenter);
-                g.DrawString("发动机检查", font, brush, new Rectangle(x1 + height1, y1 + 20 * height, height1, height), sfCenter);
-                g.DrawString("车内检查", font, brush, new Rectangle(x1 + height1, y1 + 21 * height, height1, height), sfCenter);
-                g.DrawString("启动检查", font, brush, new Rectangle(x1 + height1, y1 + 22 * height, height1, height), sfCenter);
-                g.DrawString("路试检查", font, brush, new Rectangle(x1 + height1, y1 + 23 * height, height1, height), sfCenter);
-                g.DrawString("底盘检查", font, brush, new Rectangle(x1 + height1, y1 + 24 * height, height1, height), sfCenter);
+                g.DrawString("鉴定科目", font, brush, new Rectangle(x1 + unitWidth, y1 + 18 * height, unitWidth, height), sfCenter);
+                g.DrawString("车身检查", font, brush, new Rectangle(x1 + unitWidth, y1 + 19 * height, unitWidth, height), sfCenter);
+                g.DrawString("发动机检查", font, brush, new Rectangle(x1 + unitWidth, y1 + 20 * height, unitWidth, height), sfCenter);
+                g.DrawString("车内检查", font, brush, new Rectangle(x1 + unitWidth, y1 + 21 * height, unitWidth, height), sfCenter);
+                g.DrawString("启动检查", font, brush, new Rectangle(x1 + unitWidth, y1 + 22 * height, unitWidth, height), sfCenter);
+                g.DrawString("路试检查", font, brush, new Rectangle(x1 + unitWidth, y1 + 23 * height, unitWidth, height), sfCenter);
+                g.DrawString("底盘检查", font, brush, new Rectangle(x1 + unitWidth, y1 + 24 * height, unitWidth, height), sfCenter);
                 //列四
-                g.DrawString("牌照号码", font, brush, new Rectangle(x1 + 4 * height1, y1, height1, height), sfCenter);
-                g.DrawString("VIN码", font, brush, new Rectangle(x1 + 4 * height1, y1 + height, height1, height), sfCenter);
-                g.DrawString("VIN表征里程", font, brush, new Rectangle(x1 + 4 * height1, y1 + 2 * height, height1, height), sfCenter);
-                g.DrawString("车身颜色", font, brush, new Rectangle(x1 + 4 * height1, y1 + 3 * height, height1, height), sfCenter);
-                g.DrawString("购置税证书", font, brush, new Rectangle(x1 + 4 * height1, y1 + 4 * height, height1, height), sfCenter);
-                g.DrawString("交强险", font, brush, new Rectangle(x1 + 4 * height1, y1 + 5 * height, height1, height), sfCenter);
-                g.DrawString("企业法人证书\n代码/身份证", font, brush, new Rectangle(x1 + 4 * height1, y1 + 9 * height, height1, 2 * height), sfCenter);
+                g.DrawString("牌照号码", font, brush, new Rectangle(x1 + 4 * unitWidth, y1, unitWidth, height), sfCenter);
+                g.DrawString("VIN码", font, brush, new Rectangle(x1 + 4 * unitWidth, y1 + height, unitWidth, height), sfCenter);
+                g.DrawString("VIN表征里程", font, brush, new Rectangle(x1 + 4 * unitWidth, y1 + 2 * height, unitWidth, height), sfCenter);
+                g.DrawString("车身颜色", font, brush, new Rectangle(x1 + 4 * unitWidth, y1 + 3 * height, unitWidth, height), sfCenter);
+                g.DrawString("购置税证书", font, brush, new Rectangle(x1 + 4 * unitWidth, y1 + 4 * height, unitWidth, height), sfCenter);
+                g.DrawString("交强险", font, brush, new Rectangle(x1 + 4 * unitWidth, y1 + 5 * height, unitWidth, height), sfCenter);
+                g.DrawString("企业法人证书\n代码/身份证", font, brush, new Rectangle(x1 + 4 * unitWidth, y1 + 9 * height, unitWidth, 2 * height), sfCenter);
 
 
                 //列三
-                g.DrawString("排量", font, brush, new Rectangle(x1 + 3 * height1, y1 + 11 * height, height1, height), sfCenter);
-                g.DrawString("排放标准", font, brush, new Rectangle(x1 + 3 * height1, y1 + 12 * height, height1, height), sfCenter);
-                g.DrawString("驱动方式", font, brush, new Rectangle(x1 + 3 * height1, y1 + 13 * height, height1, height), sfCenter);
+                g.DrawString("排量", font, brush, new Rectangle(x1 + 3 * unitWidth, y1 + 11 * height, unitWidth, height), sfCenter);
+                g.DrawString("排放标准", font, brush, new Rectangle(x1 + 3 * unitWidth, y1 + 12 * height, unitWidth, height), sfCenter);
+                g.DrawString("驱动方式", font, brush, new Rectangle(x1 + 3 * unitWidth, y1 + 13 * height, unitWidth, height), sfCenter);
                 //列五
-                g.DrawString("缸数", font, brush, new Rectangle(x1 + 5 * height1, y1 + 11 * height, height1, height), sfCenter);
-                g.DrawString("变速器形式", font, brush, new Rectangle(x1 + 5 * height1, y1 + 12 * height, height1, height), sfCenter);
-                g.DrawString("ABS", font, brush, new Rectangle(x1 + 5 * height1, y1 + 13 * height, height1, height), sfCenter);
+                g.DrawString("缸数", font, brush, new Rectangle(x1 + 5 * unitWidth, y1 + 11 * height, unitWidth, height), sfCenter);
+                g.DrawString("变速器形式", font, brush, new Rectangle(x1 + 5 * unitWidth, y1 + 12 * height, unitWidth, height), sfCenter);
+                g.DrawString("ABS", font, brush, new Rectangle(x1 + 5 * unitWidth, y1 + 13 * height, unitWidth, height), sfCenter);
                 //测绘区域显示损伤位置及损伤状况数据
-                g.DrawString("损伤位置及损伤状况", font, brush, new Rectangle(x1 + 2 * height1, y1 + 15 * height, 2 * height1, 2 * height), sfCenter);
+                g.DrawString("损伤位置及损伤状况", font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 15 * height, 2 * unitWidth, 2 * height), sfCenter);
 
-                g.DrawString("技术状况等级", font, brush, new Rectangle(x1 + 4 * height1, y1 + 17 * height, height1, height), sfCenter);
+                g.DrawString("技术状况等级", font, brush, new Rectangle(x1 + 4 * unitWidth, y1 + 17 * height, unitWidth, height), sfCenter);
 
-                g.DrawString("鉴定得分", font, brush, new Rectangle(x1 + 2 * height1, y1 + 18 * height, height1, height), sfCenter);
-                g.DrawString("缺陷描述", font, brush, new Rectangle(x1 + 3 * height1, y1 + 18 * height, 4 * height1, height), sfCenter);
+                g.DrawString("鉴定得分", font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 18 * height, unitWidth, height), sfCenter);
+                g.DrawString("缺陷描述", font, brush, new Rectangle(x1 + 3 * unitWidth, y1 + 18 * height, 4 * unitWidth, height), sfCenter);
 
-                g.DrawString(((_Model.ShiGuYesOrNo==1)?"是":"否"), font, brush, new Rectangle(x1 + height1, y1 + 15 *height, height1, 2 * height), sfCenter);
+                g.DrawString(((_Model.ShiGuYesOrNo==1)?"是":"否"), font, brush, new Rectangle(x1 + unitWidth, y1 + 15 *height, unitWidth, 2 * height), sfCenter);
                 // The model cell wraps at 190 in 13-unit lines. Its rectangle is 200 wide, but its
                 // text is allowed to run two columns.
-                PrintRectangleString(_Model.CarXingHao, g, brush, font, new Rectangle(x1 + 2 * height1, y1, 200, height), 13, 190);
-                g.DrawString(_Model.FDJNumber, font, brush, new Rectangle(x1 + 2 * height1, y1 + height, 2 * height1, height), sfCenter);
-                g.DrawString(_Model.DengJiDate.ToString("yyyy年MM月dd日"), font, brush, new Rectangle(x1 + 2 * height1, y1 + 2 * height, 2 * height1, height), sfCenter);
-                g.DrawString(_Model.CarPingPai, font, brush, new Rectangle(x1 + 2 * height1, y1 + 3 * height, 2 * height1, height), sfCenter);
+                PrintRectangleString(_Model.CarXingHao, g, brush, font, new Rectangle(x1 + 2 * unitWidth, y1, 200, height), 13, 190);
+                g.DrawString(_Model.FDJNumber, font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + height, 2 * unitWidth, height), sfCenter);
+                g.DrawString(_Model.DengJiDate.ToString("yyyy年MM月dd日"), font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 2 * height, 2 * unitWidth, height), sfCenter);
+                g.DrawString(_Model.CarPingPai, font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 3 * height, 2 * unitWidth, height), sfCenter);
                 // The annual inspection is shown as present or absent. The year and month of its
                 // validity date are added only when the date is not null.
-                g.DrawString(((_Model.NSYesOrNo == 1)?("有"+((_Model.NSDate==null)?"":("  有效期至"+System.DateTime.Parse(_Model.NSDate.ToString()).ToString("yyyy年MM月")))):"无"), font, brush, new Rectangle(x1 + 2 * height1+2, y1 + 4 * height, 2 * height1, height), sfNearCenter);
-                g.DrawString(((_Model.CCYesOrNo == 1) ? ("有" + ((_Model.CCDate == null) ? "" : ("  有效期至" + System.DateTime.Parse(_Model.CCDate.ToString()).ToString("yyyy年MM月")))) : "无"), font, brush, new Rectangle(x1 + 2 * height1+2, y1 + 5 * height, 2 * height1, height), sfNearCenter);
-                g.DrawString(_Model.CarPai, font, brush, new Rectangle(x1 + 5 * height1, y1, 2 * height1, height), sfCenter);
-                g.DrawString(_Model.CarVIN, font, brush, new Rectangle(x1 + 5 * height1, y1 + height, 2 * height1, height), sfCenter);
-                g.DrawString(_Model.CarKm.ToString()+"万公里", font, brush, new Rectangle(x1 + 5 * height1, y1 + 2 * height, 2 * height1, height), sfCenter);
-                g.DrawString(_Model.CarColor, font, brush, new Rectangle(x1 + 5 * height1, y1 + 3 * height, 2 * height1, height), sfCenter);
-                g.DrawString(((_Model.GZS==1)?"有":"无"), font, brush, new Rectangle(x1 + 5 * height1, y1 + 4 * height, 2 * height1, height), sfCenter);
-                g.DrawString(((_Model.BXYesOrNo == 1) ? ("有" + ((_Model.BXDate == null) ? "" : ("  有效期至" + System.DateTime.Parse(_Model.BXDate.ToString()).ToString("yyyy年MM月")))) : "无"), font, brush, new Rectangle(x1 + 5 * height1 + 2, y1+5 * height, 2 * height1, height), sfNearCenter);
-                g.DrawString(_Model.CarUse, font, brush, new Rectangle(x1 + 2 * height1 + 2, y1 + 6 * height, 5 * height1 - 4, height), sfNearCenter);
+                g.DrawString(((_Model.NSYesOrNo == 1)?("有"+((_Model.NSDate==null)?"":("  有效期至"+System.DateTime.Parse(_Model.NSDate.ToString()).ToString("yyyy年MM月")))):"无"), font, brush, new Rectangle(x1 + 2 * unitWidth+2, y1 + 4 * height, 2 * unitWidth, height), sfNearCenter);
+                g.DrawString(((_Model.CCYesOrNo == 1) ? ("有" + ((_Model.CCDate == null) ? "" : ("  有效期至" + System.DateTime.Parse(_Model.CCDate.ToString()).ToString("yyyy年MM月")))) : "无"), font, brush, new Rectangle(x1 + 2 * unitWidth+2, y1 + 5 * height, 2 * unitWidth, height), sfNearCenter);
+                g.DrawString(_Model.CarPai, font, brush, new Rectangle(x1 + 5 * unitWidth, y1, 2 * unitWidth, height), sfCenter);
+                g.DrawString(_Model.CarVIN, font, brush, new Rectangle(x1 + 5 * unitWidth, y1 + height, 2 * unitWidth, height), sfCenter);
+                g.DrawString(_Model.CarKm.ToString()+"万公里", font, brush, new Rectangle(x1 + 5 * unitWidth, y1 + 2 * height, 2 * unitWidth, height), sfCenter);
+                g.DrawString(_Model.CarColor, font, brush, new Rectangle(x1 + 5 * unitWidth, y1 + 3 * height, 2 * unitWidth, height), sfCenter);
+                g.DrawString(((_Model.GZS==1)?"有":"无"), font, brush, new Rectangle(x1 + 5 * unitWidth, y1 + 4 * height, 2 * unitWidth, height), sfCenter);
+                g.DrawString(((_Model.BXYesOrNo == 1) ? ("有" + ((_Model.BXDate == null) ? "" : ("  有效期至" + System.DateTime.Parse(_Model.BXDate.ToString()).ToString("yyyy年MM月")))) : "无"), font, brush, new Rectangle(x1 + 5 * unitWidth + 2, y1+5 * height, 2 * unitWidth, height), sfNearCenter);
+                g.DrawString(_Model.CarUse, font, brush, new Rectangle(x1 + 2 * unitWidth + 2, y1 + 6 * height, 5 * unitWidth - 4, height), sfNearCenter);
                 // This builds the list of documents held. Each entry ends with a separator, and
                 // "车主身份证明" is always added last.
                 string ss = "";
@@ -1049,41 +1049,41 @@ namespace PingGu
                     ss = ss + "\n";
                 }
                 ss = ss + "车主身份证明";
-                g.DrawString(ss, font, brush, new Rectangle(x1 + 2 * height1+2,y1+7*height,5*height1,2*height), sfNearCenter);
+                g.DrawString(ss, font, brush, new Rectangle(x1 + 2 * unitWidth+2,y1+7*height,5*unitWidth,2*height), sfNearCenter);
                 
-                g.DrawString(_Model.CarMaster, font, brush, new Rectangle(x1 + 2 * height1, y1 + 9 * height, 2 * height1, 2 * height), sfCenter);
-                g.DrawString(_Model.CCardNumber, font, brush, new Rectangle(x1 + 5 * height1, y1 + 9 * height, 2 * height1, 2 * height), sfCenter);
+                g.DrawString(_Model.CarMaster, font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 9 * height, 2 * unitWidth, 2 * height), sfCenter);
+                g.DrawString(_Model.CCardNumber, font, brush, new Rectangle(x1 + 5 * unitWidth, y1 + 9 * height, 2 * unitWidth, 2 * height), sfCenter);
 
-                g.DrawString(_Model.CarOil, font, brush, new Rectangle(x1 + 2 * height1, y1 + 11 * height, height1, height), sfCenter);
-                g.DrawString(_Model.GongLv, font, brush, new Rectangle(x1 + 2 * height1, y1 + 12 * height, height1, height), sfCenter);
-                g.DrawString(_Model.QiNang, font, brush, new Rectangle(x1 + 2 * height1, y1 + 13 * height, height1, height), sfCenter);
-                g.DrawString(_Model.OtherPeiZhi, font, brush, new Rectangle(x1 + 2 * height1+2, y1 + 14 * height, 5 * height1, height), sfNearCenter);
+                g.DrawString(_Model.CarOil, font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 11 * height, unitWidth, height), sfCenter);
+                g.DrawString(_Model.GongLv, font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 12 * height, unitWidth, height), sfCenter);
+                g.DrawString(_Model.QiNang, font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 13 * height, unitWidth, height), sfCenter);
+                g.DrawString(_Model.OtherPeiZhi, font, brush, new Rectangle(x1 + 2 * unitWidth+2, y1 + 14 * height, 5 * unitWidth, height), sfNearCenter);
 
-                g.DrawString(_Model.CarPaiLiang, font, brush, new Rectangle(x1 + 4 * height1, y1 + 11 * height, height1, height), sfCenter);
-                g.DrawString(_Model.PaiFang, font, brush, new Rectangle(x1 + 4 * height1, y1 + 12 * height, height1, height), sfCenter);
-                g.DrawString(_Model.QvDong, font, brush, new Rectangle(x1 + 4 * height1, y1 + 13 * height, height1, height), sfCenter);
+                g.DrawString(_Model.CarPaiLiang, font, brush, new Rectangle(x1 + 4 * unitWidth, y1 + 11 * height, unitWidth, height), sfCenter);
+                g.DrawString(_Model.PaiFang, font, brush, new Rectangle(x1 + 4 * unitWidth, y1 + 12 * height, unitWidth, height), sfCenter);
+                g.DrawString(_Model.QvDong, font, brush, new Rectangle(x1 + 4 * unitWidth, y1 + 13 * height, unitWidth, height), sfCenter);
 
-                g.DrawString(_Model.GangShu, font, brush, new Rectangle(x1 + 6 * height1, y1 + 11 * height, height1, height), sfCenter);
-                g.DrawString(_Model.BSQ, font, brush, new Rectangle(x1 + 6 * height1, y1 + 12 * height, height1, height), sfCenter);
-                g.DrawString(((_Model.ABS == 1) ? "有" : "无"), font, brush, new Rectangle(x1 + 6 * height1, y1 + 13 * height, height1, height), sfCenter);
+                g.DrawString(_Model.GangShu, font, brush, new Rectangle(x1 + 6 * unitWidth, y1 + 11 * height, unitWidth, height), sfCenter);
+                g.DrawString(_Model.BSQ, font, brush, new Rectangle(x1 + 6 * unitWidth, y1 + 12 * height, unitWidth, height), sfCenter);
+                g.DrawString(((_Model.ABS == 1) ? "有" : "无"), font, brush, new Rectangle(x1 + 6 * unitWidth, y1 + 13 * height, unitWidth, height), sfCenter);
 
-                g.DrawString(_Model.ShiGuComment, font, brush, new Rectangle(x1 + 4 * height1, y1 + 15 * height, 3 * height1, 2 * height), sfNearCenter);
-                g.DrawString(_Model.Score.ToString(), font, brush, new Rectangle(x1 + 2 * height1, y1 + 17 * height, 2 * height1, height), sfCenter);
-                g.DrawString(_Model.CarLevel, font, brush, new Rectangle(x1 + 5 * height1, y1 + 17 * height, 2 * height1, height), sfCenter);
+                g.DrawString(_Model.ShiGuComment, font, brush, new Rectangle(x1 + 4 * unitWidth, y1 + 15 * height, 3 * unitWidth, 2 * height), sfNearCenter);
+                g.DrawString(_Model.Score.ToString(), font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 17 * height, 2 * unitWidth, height), sfCenter);
+                g.DrawString(_Model.CarLevel, font, brush, new Rectangle(x1 + 5 * unitWidth, y1 + 17 * height, 2 * unitWidth, height), sfCenter);
 
-                g.DrawString(_Model.ScoreBody.ToString(), font, brush, new Rectangle(x1 + 2 * height1, y1 + 19 * height, height1, height), sfCenter);
-                g.DrawString(_Model.ScoreFDJ.ToString(), font, brush, new Rectangle(x1 + 2 * height1, y1 + 20 * height, height1, height), sfCenter);
-                g.DrawString(_Model.ScoreInside.ToString(), font, brush, new Rectangle(x1 + 2 * height1, y1 + 21 * height, height1, height), sfCenter);
-                g.DrawString(_Model.ScoreReset.ToString(), font, brush, new Rectangle(x1 + 2 * height1, y1 + 22 * height, height1, height), sfCenter);
-                g.DrawString(_Model.ScoreRole.ToString(), font, brush, new Rectangle(x1 + 2 * height1, y1 + 23 * height, height1, height), sfCenter);
-                g.DrawString(_Model.ScoreBottom.ToString(), font, brush, new Rectangle(x1 + 2 * height1, y1 + 24 * height, height1, height), sfCenter);
+                g.DrawString(_Model.ScoreBody.ToString(), font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 19 * height, unitWidth, height), sfCenter);
+                g.DrawString(_Model.ScoreFDJ.ToString(), font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 20 * height, unitWidth, height), sfCenter);
+                g.DrawString(_Model.ScoreInside.ToString(), font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 21 * height, unitWidth, height), sfCenter);
+                g.DrawString(_Model.ScoreReset.ToString(), font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 22 * height, unitWidth, height), sfCenter);
+                g.DrawString(_Model.ScoreRole.ToString(), font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 23 * height, unitWidth, height), sfCenter);
+                g.DrawString(_Model.ScoreBottom.ToString(), font, brush, new Rectangle(x1 + 2 * unitWidth, y1 + 24 * height, unitWidth, height), sfCenter);
 
-                g.DrawString(_Model.CommentBody+_Model.CommentBody1, font, brush, new Rectangle(x1 + 3 * height1+2, y1 + 19 * height, 4 * height1, height), sfNearCenter);
-                g.DrawString(_Model.CommentFDJ+_Model.CommentFDJ1, font, brush, new Rectangle(x1 + 3 * height1+2, y1 + 20 * height, 4 * height1, height), sfNearCenter);
-                g.DrawString(_Model.CommentInside+_Model.CommentInside1, font, brush, new Rectangle(x1 + 3 * height1+2, y1 + 21 * height, 4 * height1, height), sfNearCenter);
-                g.DrawString(_Model.CommentReset+_Model.CommentReset1, font, brush, new Rectangle(x1 + 3 * height1+2, y1 + 22 * height, 4 * height1, height), sfNearCenter);
-                g.DrawString(_Model.CommentRole+_Model.CommentRole1, font, brush, new Rectangle(x1 + 3 * height1+2, y1 + 23 * height, 4 * height1, height), sfNearCenter);
-                g.DrawString(_Model.CommentBottom+_Model.CommentBottom1, font, brush, new Rectangle(x1 + 3 * height1+2, y1 + 24 * height, 4 * height1, height), sfNearCenter);
+                g.DrawString(_Model.CommentBody+_Model.CommentBody1, font, brush, new Rectangle(x1 + 3 * unitWidth+2, y1 + 19 * height, 4 * unitWidth, height), sfNearCenter);
+                g.DrawString(_Model.CommentFDJ+_Model.CommentFDJ1, font, brush, new Rectangle(x1 + 3 * unitWidth+2, y1 + 20 * height, 4 * unitWidth, height), sfNearCenter);
+                g.DrawString(_Model.CommentInside+_Model.CommentInside1, font, brush, new Rectangle(x1 + 3 * unitWidth+2, y1 + 21 * height, 4 * unitWidth, height), sfNearCenter);
+                g.DrawString(_Model.CommentReset+_Model.CommentReset1, font, brush, new Rectangle(x1 + 3 * unitWidth+2, y1 + 22 * height, 4 * unitWidth, height), sfNearCenter);
+                g.DrawString(_Model.CommentRole+_Model.CommentRole1, font, brush, new Rectangle(x1 + 3 * unitWidth+2, y1 + 23 * height, 4 * unitWidth, height), sfNearCenter);
+                g.DrawString(_Model.CommentBottom+_Model.CommentBottom1, font, brush, new Rectangle(x1 + 3 * unitWidth+2, y1 + 24 * height, 4 * unitWidth, height), sfNearCenter);
                 Maticsoft.BLL.PingGuUsers bpgu = new Maticsoft.BLL.PingGuUsers();
                 // The appraiser name comes from the current login in MainFrame.UserName, not from
                 // the record being printed.

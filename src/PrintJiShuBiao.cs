@@ -125,17 +125,17 @@ namespace PingGu
             // Math.Abs(e.Delta) / MouseWheelScrollDelta is integer division, done before the float
             // assignment. A 120 delta with the standard 120 step gives 1 notch, while a partial 60
             // delta gives 0 and so no movement.
-            float timers = Math.Abs(e.Delta) / SystemInformation.MouseWheelScrollDelta;
-            timers *= SystemInformation.MouseWheelScrollLines;
-            timers *= 12.0f;
+            float distance = Math.Abs(e.Delta) / SystemInformation.MouseWheelScrollDelta;
+            distance *= SystemInformation.MouseWheelScrollLines;
+            distance *= 12.0f;
             // The distance scales with the zoom. One notch × 3 lines × 12 × zoom 1.0 moves 36
             // pixels, and at 200% the same notch moves 72.
-            timers *= (float)this.printPreviewControl1.Zoom;
+            distance *= (float)this.printPreviewControl1.Zoom;
             // A negative delta, with the wheel rolled toward the user, increases Y and scrolls the
             // page down.
             if (e.Delta < 0)
-                nMove = (int)timers;
-            else nMove = -(int)timers;
+                nMove = (int)distance;
+            else nMove = -(int)distance;
             Point position = (Point)this._Position.GetValue(this.printPreviewControl1);
 
             // Only Y changes; X is written back as read, so the horizontal scroll is kept.
