@@ -1236,11 +1236,7 @@ namespace PingGu
         /// </summary>
         private float GetStringLength(string sss,Graphics g,Font font)
         {
-            float length = 0;
-            SizeF size = new SizeF();
-            size = g.MeasureString(sss, font);
-            length = size.Width;
-            return length;
+            return g.MeasureString(sss, font).Width;
         }
         #endregion
 
